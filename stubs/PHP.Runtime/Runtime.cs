@@ -17,13 +17,13 @@ namespace PHP.Runtime
 {
 	public static class Core
 	{
-		static Dictionary<string, object> variables = new Dictionary<string, object>();
-		static Stack<string> trace = new Stack<string>();
+		static readonly Dictionary<string, object> variables = new Dictionary<string, object>();
+		static readonly Stack<string> trace = new Stack<string>();
 
 		public static void Init()
 		{
-			variables = new Dictionary<string, object>();
-			trace = new Stack<string>();
+			variables.Clear();
+			trace.Clear();
 		}
 
 		public static void AddFunctionCallToTrace(string function)
