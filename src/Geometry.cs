@@ -11,11 +11,10 @@ public class __MAIN
 	{
 		PHP.Runtime.Core.Init();
 
-		object radiusValue = 2;
 		// The trace entry is pushed before construction and popped right after, so every Add must
 		// be paired with a Remove even as calls are added.
 		PHP.Runtime.Core.AddFunctionCallToTrace("Circle->__construct");
-		Circle circle = new Circle(radiusValue);
+		Circle circle = new Circle(2);
 		PHP.Runtime.Core.RemoveFunctionCallFromTrace();
 		// $c is stored as a script variable; later lines read it back by name rather than using
 		// the local circle.
@@ -26,10 +25,8 @@ public class __MAIN
 		PHP.Runtime.Operators.Echo(PHP.Runtime.Operators.Concat(PHP.Runtime.Operators.Concat("area of $c = ", PHP.Runtime.Core.InvokeFunction(PHP.Runtime.Core.LoadFromVariable("$c"), new ArrayList(), "GetArea")), "\n"));
 		PHP.Runtime.Operators.Echo(PHP.Runtime.Operators.Concat(PHP.Runtime.Operators.Concat("round of $c = ", PHP.Runtime.Core.InvokeFunction(PHP.Runtime.Core.LoadFromVariable("$c"), new ArrayList(), "GetRound")), "\n\n"));
 
-		object widthValue = 2;
-		object heightValue = 4;
 		PHP.Runtime.Core.AddFunctionCallToTrace("Rectangle->__construct");
-		Rectangle rectangle = new Rectangle(widthValue, heightValue);
+		Rectangle rectangle = new Rectangle(2, 4);
 		PHP.Runtime.Core.RemoveFunctionCallFromTrace();
 		PHP.Runtime.Core.StoreToVariable(PHP.Runtime.Core.DeReference(rectangle), "$r");
 		// The lateral lengths are read from fields x and y by name, so those field names must stay
